@@ -151,9 +151,9 @@ namespace DBC2PCK
 					txtDBCFileAndPath.Text = txtDBCFileAndPath.Text + "\\";
 
 				openFileDialog1.FileName = txtDBCFileAndPath.Text;
-				// InitialDirectory is everything before the last backslash, e.g.
+				// InitialDirectory is everything before the last backslash (or slash), e.g.
 				// C:\work\sample.dbc gives C:\work.
-				openFileDialog1.InitialDirectory = txtDBCFileAndPath.Text.Remove(txtDBCFileAndPath.Text.LastIndexOfAny("\\".ToCharArray()));
+				openFileDialog1.InitialDirectory = txtDBCFileAndPath.Text.Remove(txtDBCFileAndPath.Text.LastIndexOfAny("\\/".ToCharArray()));
 				openFileDialog1.Filter = "CAN Database Files (*.dbc)|*.dbc|All Files (*.*)|*.*";
 				openFileDialog1.CheckFileExists = true;
 				openFileDialog1.ShowDialog();
@@ -264,7 +264,7 @@ namespace DBC2PCK
 					txtSpecOutPCK.Text = txtSpecOutPCK.Text + "\\";
 			
 				saveFileDialog1.FileName = txtSpecOutPCK.Text;
-				saveFileDialog1.InitialDirectory = txtSpecOutPCK.Text.Remove(txtSpecOutPCK.Text.LastIndexOfAny("\\".ToCharArray()));
+				saveFileDialog1.InitialDirectory = txtSpecOutPCK.Text.Remove(txtSpecOutPCK.Text.LastIndexOfAny("\\/".ToCharArray()));
 				saveFileDialog1.Filter = "11-bit Pick Lists (*.11LST)|*.11LST|29-bit Pick Lists (*.29LST)|*.29LST|CRBasic Editor Pick Lists (*.PCK)|*.PCK|Granite Pick Lists (*.GPK)|*.GPK|All Files (*.*)|*.*";
 				saveFileDialog1.CheckFileExists = false;
 				saveFileDialog1.ShowDialog();
