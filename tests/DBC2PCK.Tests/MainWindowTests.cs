@@ -226,7 +226,7 @@ namespace DBC2PCK.Tests
         }
 
         [Fact]
-        public void W9_TheBuildLeavesTheHelpFileBesideTheExe_WithTopics100And200()
+        public void W9_TheBuildLeavesTheHelpFileBesideTheExe_WithTopics100And200_ThatTheHelpMenuOpens()
         {
             string testBin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             string root = testBin;
@@ -240,11 +240,15 @@ namespace DBC2PCK.Tests
             // chmls writes the map beside the help file, as DBC2PCK.ali
             Process.Start(new ProcessStartInfo("chmls", "extractalias \"" + copy + "\"") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
             string[] map = File.ReadAllLines(Path.ChangeExtension(copy, ".ali"));
+            var frm = Open("");
+            var windows = UI.Answer(() => UI.Menu(frm, "DBC2PCK Help").PerformClick(), f => f.Close());
+            frm.Close();
 
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(chm), "DBC2PCK.exe")));
             Assert.Equal(2, map.Length);
             Assert.Matches("^helpid100=.*/program.htm$", map[0]);
             Assert.Matches("^helpid200=.*/mainwindow.htm$", map[1]);
+            Assert.Empty(windows);  // Mono's Help.ShowHelp shows nothing
         }
 
         [Fact]
