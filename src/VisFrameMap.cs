@@ -38,9 +38,10 @@ namespace DBC2PCK
             }
 
             DBCMessage myMessage = new DBCMessage(txtDBCMessage.Text, DBC2PCK.STDENHType, this, e);
-            string mySummary = myMessage.LastSigSummary();
+            string mySummary = "";
             try
             {
+                mySummary = myMessage.LastSigSummary();
                 // A multi-packet block marks no bit; LastSigSummary says why
                 if (!myMessage.MultiPacket)
                 {

@@ -45,7 +45,7 @@ namespace DBC2PCK.Tests
         }
 
         [Fact]
-        public void S1_NoSignalOrMultiPacket_ShowTheMessagesOwnText_AndMarkNothing()
+        public void S1_NoSignalMultiPacketOrUnreadable_ShowTheMessagesOwnText_AndMarkNothing()
         {
             var frm = new VisFrameMap();
             frm.Show();
@@ -55,6 +55,11 @@ namespace DBC2PCK.Tests
             int[] noSignalMarks = Marked(frm);
             string multiPacket = Calculate(frm, "BO_ 1025 Long: 16 ECU1\r\n SG_ LongSignal : 0|8@1+ (1,0) [0|255] \"\" ECU1");
             int[] multiPacketMarks = Marked(frm);
+            Calculate(frm, "BO_ 512 EngineData: 8 ECU1\r\n SG_ EngineSpeed : 0|16@1+ (0.125,0) [0|8031.875] \"rpm\" ECU2");
+            string empty = Calculate(frm, "");
+            int[] emptyMarks = Marked(frm);
+            string unreadable = Calculate(frm, "BO_ 12x Bad: 8 ECU1");
+            int[] unreadableMarks = Marked(frm);
             frm.Close();
 
             Assert.StartsWith("No Signals available in Message : Heartbeat (ID:1024) [0x400]", noSignal);
@@ -62,6 +67,13 @@ namespace DBC2PCK.Tests
             Assert.StartsWith("Multi-Packet Messages Not Supported", multiPacket);
             Assert.Empty(noSignalMarks);
             Assert.Empty(multiPacketMarks);
+            foreach (string summary in new[] { empty, unreadable })
+            {
+                Assert.Contains("***Error in VisFrameMap.btnCalculate_Click***", summary);
+                Assert.Contains("***Message Parsing Error(s)***", summary);
+            }
+            Assert.Empty(emptyMarks);
+            Assert.Empty(unreadableMarks);
         }
 
         [Fact]
