@@ -501,7 +501,7 @@ namespace DBC2PCK
 
                     // Every format ends with bit count, alias, multiplier, offset and units,
                     // giving one CRLF-terminated line per signal.
-                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString() + "," + tmpSig.Offset.ToString() + "," + tmpSig.Units + EndOfLine + "\r\n";
+                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + tmpSig.Offset.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + tmpSig.Units + EndOfLine + "\r\n";
                 }
             }
             catch (Exception er)
@@ -727,20 +727,22 @@ namespace DBC2PCK
 
                 // The byte lists are written only when the 8-byte analysis applies, and the
                 // EmptyByte and ByteShift arrays they read exist only if the constructor ran its
-                // byte passes.
+                // byte passes; when it skipped them, as for EditorType, the lists stay empty.
                 if ((myNumBytes <= 8) && !SignalsOutOfBounds)
                 {
                     SummaryText = SummaryText + "       emptybyte='";
                     // Each flag becomes the first letter of True or False followed by ':', as in
                     // 'F:F:F:F:F:F:T:T:'.
-                    for (int i = 0; i < 8; i++)
-                        SummaryText = SummaryText + this.EmptyByte[i].ToString().Substring(0, 1) + ":";
+                    if (this.EmptyByte != null)
+                        for (int i = 0; i < 8; i++)
+                            SummaryText = SummaryText + this.EmptyByte[i].ToString().Substring(0, 1) + ":";
                     SummaryText = SummaryText + "'\r\n";
 
                     SummaryText = SummaryText + "       byteshift='";
                     // Shifts are written the same way, as in '2:2:2:2:2:2:-1:-1:'.
-                    for (int i = 0; i < 8; i++)
-                        SummaryText = SummaryText + this.ByteShift[i].ToString() + ":";
+                    if (this.ByteShift != null)
+                        for (int i = 0; i < 8; i++)
+                            SummaryText = SummaryText + this.ByteShift[i].ToString() + ":";
                     SummaryText = SummaryText + "'>\r\n";
 
 

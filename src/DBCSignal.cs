@@ -8,6 +8,7 @@
  * duplicate counters the caller sets.
  */
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace DBC2PCK
@@ -131,8 +132,8 @@ namespace DBC2PCK
                 // (0.125,0) splits at the comma into multiplier 0.125 and offset 0 once the
                 // brackets are stripped.
                 string[] tblAry = words[index + 2].Split(",".ToCharArray());
-                myMult   = Convert.ToSingle(tblAry[0].Replace("(", ""));
-                myOffset = Convert.ToSingle(tblAry[1].Replace(")", ""));
+                myMult   = Convert.ToSingle(tblAry[0].Replace("(", ""), CultureInfo.InvariantCulture);
+                myOffset = Convert.ToSingle(tblAry[1].Replace(")", ""), CultureInfo.InvariantCulture);
 
                 // Process Units
                 // If we have a unit of measure and if it is in 3 or more parts
@@ -140,8 +141,8 @@ namespace DBC2PCK
 
                 tblAry = words[index + 3].Split("|".ToCharArray());
                 // [0|8031.875] splits at '|' into minimum 0 and maximum 8031.875.
-                myMinVal = Convert.ToSingle(tblAry[0].Replace("[", ""));
-                myMaxVal = Convert.ToSingle(tblAry[1].Replace("]", ""));
+                myMinVal = Convert.ToSingle(tblAry[0].Replace("[", ""), CultureInfo.InvariantCulture);
+                myMaxVal = Convert.ToSingle(tblAry[1].Replace("]", ""), CultureInfo.InvariantCulture);
 
                 // A unit may contain spaces and so span several words. The scan stops at the first
                 // word that ends in a quote: "km h" arrives as "km and h" and is rejoined as km h.

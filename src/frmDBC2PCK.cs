@@ -141,8 +141,8 @@ namespace DBC2PCK
 				{
 					RegistryKey regKey1;
 					regKey1 = Registry.LocalMachine.OpenSubKey(@"Software\Quatelor Scientific\DBC2PCK",false);
-					txtDBCFileAndPath.Text = regKey1.GetValue("WorkDir") + "\\" + txtDBCFileAndPath.Text;
-					regKey1.Close();
+					txtDBCFileAndPath.Text = regKey1?.GetValue("WorkDir") + "\\" + txtDBCFileAndPath.Text;
+					regKey1?.Close();
 				}
 
 				// GetDirectoryName returns null for a root path, and a backslash is appended in
@@ -256,8 +256,8 @@ namespace DBC2PCK
 				{
 					RegistryKey regKey1;
 					regKey1 = Registry.LocalMachine.OpenSubKey(@"Software\Quatelor Scientific\DBC2PCK",false);
-					txtSpecOutPCK.Text = regKey1.GetValue("WorkDir") + "\\" + txtSpecOutPCK.Text;
-					regKey1.Close();
+					txtSpecOutPCK.Text = regKey1?.GetValue("WorkDir") + "\\" + txtSpecOutPCK.Text;
+					regKey1?.Close();
 				}
 
 				if (Path.GetDirectoryName(txtSpecOutPCK.Text) == null)
@@ -331,8 +331,10 @@ namespace DBC2PCK
 							txtDBCFileAndPath.Text = @"C:\Velvinix\DBC2PCK\sample.dbc";
 					}
 
-					// The key is created here, so later runs take the else branch and
-					// btnClose_Click can open it for writing.
+					// The machine-wide key, when it was opened above, is closed before the user
+					// key is created here, so later runs take the else branch and btnClose_Click
+					// can open it for writing.
+					regKey1?.Close();
 					regKey1 = Registry.CurrentUser.CreateSubKey(@"Software\Quatelor Scientific\DBC2PCK");
 					regKey1.SetValue("LastDBC",txtDBCFileAndPath.Text,RegistryValueKind.String);
 				}
@@ -381,14 +383,14 @@ namespace DBC2PCK
 
 		private void dBC2PCKHelpToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// A new parentless Form serves as the help owner. This entry and the F1 handler below
-			// open the same help file at different topic ids.
-			Help.ShowHelp(new Form(),"DBC2PCK.chm",HelpNavigator.TopicId,"100");
+			// The main window is the help owner. This entry and the F1 handler below open the
+			// same help file at different topic ids.
+			Help.ShowHelp(this,"DBC2PCK.chm",HelpNavigator.TopicId,"100");
 		}
 
 		private void frmDBC2PCK_HelpRequested(object sender, HelpEventArgs hlpevent)
 		{
-			Help.ShowHelp(new Form(),"DBC2PCK.chm",HelpNavigator.TopicId,"200");
+			Help.ShowHelp(this,"DBC2PCK.chm",HelpNavigator.TopicId,"200");
 		}
 	}
 }

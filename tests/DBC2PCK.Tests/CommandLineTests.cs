@@ -2,8 +2,10 @@
  * The command-line jobs (C1-C7), through Program.Main as `DBC2PCK.exe ARGS` runs it, on a copy of
  * samples/sample.dbc, and the pick-list rules they rest on.
  */
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace DBC2PCK.Tests
@@ -52,8 +54,11 @@ namespace DBC2PCK.Tests
         public void C2_DecimalFormat_WritesDecimalIdsBesideTheInput()
         {
             string dbc = UI.Sample();
-
-            UI.RunMain(dbc, "DCRB");
+            // Under a culture whose decimal separator is a comma, the file's 0.125 stays 0.125
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { UI.RunMain(dbc, "DCRB"); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
 
             string[] pck = File.ReadAllLines(UI.Base(dbc) + ".PCK");
             Assert.Contains("EngineData_EngineSpeed=512,11,2,57,16,EngineSpeed,0.125,0,rpm", pck);

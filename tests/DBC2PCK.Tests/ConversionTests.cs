@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace DBC2PCK.Tests
@@ -100,6 +101,17 @@ namespace DBC2PCK.Tests
                 "Body_WheelSpeedFrontLeft1=&H2,11,2,57,16,WheelSpeedF3,1,0,None" }, File.ReadAllLines(pck));
             Assert.Equal(2, file.NumDBCMsg);
             Assert.Equal("", file.ConvertErrors);
+        }
+
+        [Fact]
+        public void MessageXml_IsWellFormed_WhenTheByteAnalysisWasSkipped()
+        {
+            var msg = new DBCMessage("BO_ 512 EngineData: 8 ECU1\r\n SG_ EngineSpeed : 0|16@1+ (0.125,0) [0|8031.875] \"rpm\" ECU2", DBC2PCK.EditorType, null, null);
+
+            XElement xml = XElement.Parse(msg.XMLSummary(null, null));
+
+            Assert.Equal("EngineSpeed", xml.Element("DBCSignal").Attribute("name").Value);
+            Assert.Equal("", xml.Attribute("emptybyte").Value);
         }
 
         [Fact]
