@@ -13,6 +13,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DBC2PCK
 {
@@ -501,7 +502,7 @@ namespace DBC2PCK
 
                     // Every format ends with bit count, alias, multiplier, offset and units,
                     // giving one CRLF-terminated line per signal.
-                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + tmpSig.Offset.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + tmpSig.Units + EndOfLine + "\r\n";
+                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Offset.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Units + EndOfLine + "\r\n";
                 }
             }
             catch (Exception er)
