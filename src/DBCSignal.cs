@@ -96,7 +96,7 @@ namespace DBC2PCK
                 }
                 // Applies only to PCKType 5 with exactly one word before ':'. For example, Temp m3
                 // becomes Temp_m3, so multiplexed signals sharing a name stay distinct.
-                if (myParent.PCKType == 5 && index == 3) // GPK
+                if (myParent.PCKType == DBC2PCK.EditorType && index == 3) // GPK
                 {          
                     // Extended Multiplexing Designator, attach it to the signal name to make it unique
                     myName = myName + "_" + words[2];
@@ -368,7 +368,7 @@ namespace DBC2PCK
             get
             {
                 int maxlength = MAX_ALIAS_LENGTH;
-                if (myParent.PCKType == 5) // This is a GPK has a larger character limit
+                if (myParent.PCKType == DBC2PCK.EditorType) // This is a GPK has a larger character limit
                     maxlength = MAX_GPK_ALIAS_LENGTH;
 
                 if (myDuplicateAlias > 0)

@@ -53,7 +53,7 @@ namespace DBC2PCK
 								break;	//this is a Section Speed Control map
 							}
 
-							CRBFormat        = 4;
+							CRBFormat        = DBC2PCK.STDENHType;
 							// The extension is cut at the last dot, so "car.dbc" becomes
 							// "car.11LST"; a name with no dot passes -1 to Remove, which throws,
 							// and that lands in the catch below as an input error.
@@ -81,23 +81,23 @@ namespace DBC2PCK
 								// Formats 1 and 4 share the .11LST extension; because GetPCKType
 								// only yields 1 to 5 or 11 to 15, one of these branches always
 								// sets the path.
-								if (CRBFormat == 1)
+								if (CRBFormat == DBC2PCK.StandardType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".11LST";
 								}
-								if (CRBFormat == 2)
+								if (CRBFormat == DBC2PCK.ExtendedType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".29LST";
 								}
-								if (CRBFormat == 3)
+								if (CRBFormat == DBC2PCK.CRBasicType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".PCK";
 								}
-                                if (CRBFormat == 4)
+                                if (CRBFormat == DBC2PCK.STDENHType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".11LST";
 								}
-                                if (CRBFormat == 5)
+                                if (CRBFormat == DBC2PCK.EditorType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".GPK";
 								}
@@ -126,23 +126,23 @@ namespace DBC2PCK
 							if (args[2] == "autoname")
 							{
 								string ConvertWorkingPath = args[0].Remove(args[0].LastIndexOfAny(".".ToCharArray()));
-								if (CRBFormat == 1)
+								if (CRBFormat == DBC2PCK.StandardType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".11LST";
 								}
-								if (CRBFormat == 2)
+								if (CRBFormat == DBC2PCK.ExtendedType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".29LST";
 								}
-								if (CRBFormat == 3)
+								if (CRBFormat == DBC2PCK.CRBasicType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".PCK";
 								}
-                                if (CRBFormat == 4)
+                                if (CRBFormat == DBC2PCK.STDENHType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".11LST";
 								}
-                                if (CRBFormat == 5)
+                                if (CRBFormat == DBC2PCK.EditorType)
 								{
 									PrimaryPCKPath = ConvertWorkingPath + ".GPK";
 								}
@@ -210,7 +210,7 @@ namespace DBC2PCK
                         // Six or more arguments fall back to the one-argument behavior, ignoring
                         // everything after the source file.
                         default:
-                            CRBFormat = 4;
+                            CRBFormat = DBC2PCK.STDENHType;
                             PrimaryPCKPath  = args[0].Remove(args[0].LastIndexOfAny(".".ToCharArray())) + ".11LST";
                             ReportPath      = "";
                             LoggingPath     = "";
@@ -270,7 +270,7 @@ namespace DBC2PCK
                         // read right after construction, with no other call in between, so the
                         // constructor is what produces the results logged below.
                         var cvtFile = new DBCFile(args[0], CRBFormat, PrimaryPCKPath, ReportPath, Application.ProductVersion, UsingHexFormat, UsingAppendMode, new object(), new EventArgs());
-                        if (CRBFormat == 4)
+                        if (CRBFormat == DBC2PCK.STDENHType)
                         {
                             // For format 4 the log names up to three files from one base:
                             // "out.11LST" is logged as "out.PCK", plus "out.11LST" when Has11bIDs

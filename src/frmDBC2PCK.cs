@@ -63,16 +63,16 @@ namespace DBC2PCK
 				if (chkForcePCKType.Checked)
 				{
 					if (rbPCKStandard.Checked)
-						myPCKType = 1;
+						myPCKType = DBC2PCK.StandardType;
 					if (rbPCKEnhanced.Checked)
-						myPCKType = 2;
+						myPCKType = DBC2PCK.ExtendedType;
 					if (rbPCKCRBEditor.Checked)
-						myPCKType = 3;
+						myPCKType = DBC2PCK.CRBasicType;
 					if (rbPCKGPK.Checked)
-						myPCKType = 5;
+						myPCKType = DBC2PCK.EditorType;
 				}
 				else
-					myPCKType = 4;
+					myPCKType = DBC2PCK.STDENHType;
 
 				// The report file takes the pick list name with a .txt extension
 				string oFileName = "";
