@@ -436,8 +436,7 @@ namespace DBC2PCK
             string PickListStrSigPart;
             // Holds the message-level part shared by every signal line; its contents depend on
             // GivenPCKType, and it stays empty for a type that none of the branches below match.
-            string LSB = "";
-            string EndOfLine = "";
+            string PickListStrMsgPart = "";
 
             try
             {
@@ -453,27 +452,27 @@ namespace DBC2PCK
                     // hex, or in decimal, then tagged with 29 or 11, so ID 512 with asHex gives
                     // '&H200,11'.
                     if (asHex)
-                        LSB = "&H" + this.HexID;
+                        PickListStrMsgPart = "&H" + this.HexID;
                     else
-                        LSB = myID.ToString();
+                        PickListStrMsgPart = myID.ToString();
 
                     if (myIDType == DBC2PCK.ExtendedType)
-                        LSB = LSB + ",29";
+                        PickListStrMsgPart = PickListStrMsgPart + ",29";
                     else
-                        LSB = LSB + ",11";
+                        PickListStrMsgPart = PickListStrMsgPart + ",11";
                 }
 
                 // Standard pick lists carry priority and source address from myID, with the four
                 // J1939 fields written as 0, so ID 512 gives '2,0,0,0,0,0'.
                 if (GivenPCKType == DBC2PCK.StandardType)
                 {
-                    LSB = this.Priority.ToString() + ",0,0,0,0," + this.SourceAddress.ToString();
+                    PickListStrMsgPart = this.Priority.ToString() + ",0,0,0,0," + this.SourceAddress.ToString();
                 }
 
                 // For myID 0x18FEF100 this produces '6,0,0,254,241,0'.
                 if (GivenPCKType == DBC2PCK.ExtendedType)
                     // Priority,Reserved,DataPage,PDUFormat,PDUSpecific,SourceAddr
-                    LSB = this.Priority.ToString() + "," + this.Reserved.ToString() + "," + this.DataPage.ToString() + "," + this.PDUFormat.ToString() + "," + this.PDUSpecific.ToString() + "," + this.SourceAddress.ToString();
+                    PickListStrMsgPart = this.Priority.ToString() + "," + this.Reserved.ToString() + "," + this.DataPage.ToString() + "," + this.PDUFormat.ToString() + "," + this.PDUSpecific.ToString() + "," + this.SourceAddress.ToString();
 
                 foreach (DBCSignal tmpSig in mySignals)
                 {
@@ -490,7 +489,7 @@ namespace DBC2PCK
                     else
                         PickListStrSigPart = PickListStrSigPart + ",";
 
-                    PickListStr = PickListStr + PickListStrSigPart + LSB + ",";
+                    PickListStr = PickListStr + PickListStrSigPart + PickListStrMsgPart + ",";
 
                     // Editor lines carry the byte count, byte order, sign, DBC data type and the
                     // raw DBC start bit; the other formats use the CAN data type and StartBitWBFw.
@@ -502,7 +501,7 @@ namespace DBC2PCK
 
                     // Every format ends with bit count, alias, multiplier, offset and units,
                     // giving one CRLF-terminated line per signal.
-                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Offset.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Units + EndOfLine + "\r\n";
+                    PickListStr = PickListStr + tmpSig.NumBits.ToString() + "," + tmpSig.Alias + "," + tmpSig.Mult.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Offset.ToString(CultureInfo.InvariantCulture) + "," + tmpSig.Units + "\r\n";
                 }
             }
             catch (Exception er)
