@@ -24,7 +24,6 @@ namespace DBC2PCK
 			// Holds the picklist code from GetPCKType, brought down to 1 through 5 once the
 			// decimal offset of 10 is removed; 4 is used when no format argument is given.
 			int CRBFormat = 0;
-			string InputPickList = "";
 
 			string PrimaryPCKPath = "";
 			string ReportPath     = "";
@@ -50,7 +49,7 @@ namespace DBC2PCK
 							if (args[0] == "SSC")
 							{
 								PrimaryPCKPath   = args[0];
-								break;	//this is a Section Speed Control map
+								break;	//this is the Single Signal Calculator
 							}
 
 							CRBFormat        = DBC2PCK.STDENHType;
@@ -244,7 +243,7 @@ namespace DBC2PCK
 				// this mode.
 				if (PrimaryPCKPath == "SSC")
 				{
-					//this is a Section Speed Control map, show the SSC graph
+					//this is the Single Signal Calculator, show its window
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     Application.Run(new VisFrameMap());
