@@ -498,8 +498,8 @@ namespace DBC2PCK
                     // 8..1 gives byte 7. The lower of the start and end bytes is returned. For
                     // Intel start 24 with 16 bits, start 33 is byte 3 and end 32 is byte 4, so the
                     // result is 3.
-                    int x = 7 - System.Convert.ToInt16((StartBitCBFw-1) / 8);
-                    int y = 7 - System.Convert.ToInt16((EndBitCBFw-1) / 8);
+                    int x = 7 - (StartBitCBFw-1) / 8;
+                    int y = 7 - (EndBitCBFw-1) / 8;
                     if (x < y)
                         return x;
                     else
@@ -558,8 +558,8 @@ namespace DBC2PCK
             {
                     // Same byte mapping as StartByteCB, but the higher byte is returned: 4 in the
                     // Intel example.
-                    int x = 7 - System.Convert.ToInt16((StartBitCBFw-1) / 8);
-                    int y = 7 - System.Convert.ToInt16((EndBitCBFw-1) / 8);
+                    int x = 7 - (StartBitCBFw-1) / 8;
+                    int y = 7 - (EndBitCBFw-1) / 8;
                     if (x > y)
                         return x;
                     else

@@ -163,7 +163,7 @@ namespace DBC2PCK
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(),"File Selection Error in btnBrowse_Click");
+				MessageBox.Show(ex.Message,"File Selection Error in btnBrowse_Click");
 			}
 		}
 
